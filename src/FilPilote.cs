@@ -1,0 +1,85 @@
+namespace Nit.Pelsario.Comm.Command.TiThermo
+{
+	/// <summary>
+	/// Description résumée de FIlPilote.
+	/// </summary>
+	public class FilPilote:Message, IMessage
+	{
+		private byte    e;
+		
+		public FilPilote()
+		{
+		}
+
+		public string ToString()
+		{
+  			return "FilPilote";
+		}
+		public IMessage Clone()
+		{
+			FilPilote mes = new FilPilote();
+			byte[] pd1 = null;			
+  			if(this.FieldPD != null)
+  			{
+  				pd1 = new byte[this.FieldPD.Length];
+  				for(int i =0; i < this.FieldPD.Length; i++)
+						{
+							pd1[i] = this.FieldPD[i];
+						}
+			}
+			mes.FieldPD = pd1;
+  			byte[] info1 = null;
+  			if(this.FieldINFO != null)
+  			{
+  				info1 = new byte[this.FieldINFO.Length];
+  				for(int i =0; i < this.FieldINFO.Length; i++)
+  				{
+  					info1[i] = this.FieldINFO[i];
+  				}
+  			}
+  			mes.FieldINFO = info1;
+  			return mes;
+ 		}		
+		public byte Enabled
+		{
+			get{return this.e;}
+			internal set{this.e = value;}
+		}
+	}
+		/// <summary>
+	/// Description résumée de AskFilPilote.
+	/// </summary>
+	public class AskFilPilote : FilPilote
+	{
+		public AskFilPilote():base()
+		{
+			base.FieldFT = 0x7E;
+			base.FieldFC = new byte[]{0xBB};
+			base.FieldPD = new byte[]{0x00};
+		}
+		public string ToString(){
+			return "AskFilPilote";
+		}
+		public IMessage Clone(){
+			AskFilPilote mes = new AskFilPilote();
+			byte[] pd1 = null;		
+			if(this.FieldPD != null){
+				pd1 = new byte[this.FieldPD.Length];
+				for(int i =0; i < this.FieldPD.Length; i++){
+					pd1[i] = this.FieldPD[i];
+				}
+			}
+			mes.FieldPD = pd1;
+			byte[] info1 = null;
+			if(this.FieldINFO != null){
+ 				info1 = new byte[this.FieldINFO.Length];
+ 				for(int i =0; i < this.FieldINFO.Length; i++)
+ 				{
+ 					info1[i] = this.FieldINFO[i];
+ 				}
+			}
+			mes.FieldINFO = info1;
+			return mes;
+		}
+	}
+}

@@ -1,0 +1,64 @@
+using System;
+
+namespace Nit.Pelsario.Comm.Command.TiThermo
+{
+  public class ResponseFilPilote : FilPilote, IMessage
+  {
+    public ResponseFilPilote()
+    {
+      FieldFT = 0x7F;
+      FieldFC = new byte[1] { 0xBB };
+      FieldPD = new byte[1] { 0x01 };
+      FieldINFO = new byte[1];
+    }
+
+    public ResponseFilPilote(
+			byte enabled)
+    {
+      Init(
+				enabled);
+    }
+
+    public void Init(
+			byte enabled)
+    {
+      FieldINFO = new byte[1]{
+              enabled};
+      Enabled = enabled;
+    }
+
+    public new String ToString()
+    {
+      return "ResponseFilPilote";
+    }
+
+    public new IMessage Clone()
+    {
+      ResponseFilPilote cm = new ResponseFilPilote();
+
+      byte[] array = null;
+      if (this.FieldPD != null)
+      {
+        array = new byte[this.FieldPD.Length];
+        for (int loop = 0; loop < this.FieldPD.Length; loop++)
+        {
+          array[loop] = this.FieldPD[loop];
+        }
+      }
+      cm.FieldPD = array;
+
+      byte[] array2 = null;
+      if (this.FieldINFO != null)
+      {
+        array2 = new byte[this.FieldINFO.Length];
+        for (int loop = 0; loop < this.FieldINFO.Length; loop++)
+        {
+          array2[loop] = this.FieldINFO[loop];
+        }
+      }
+      cm.FieldINFO = array2;
+
+      return cm;
+    }
+  }
+}
