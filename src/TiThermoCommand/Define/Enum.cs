@@ -31,7 +31,8 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     public enum SeasonEnum
     {
         Summer,
-        Winter
+        Winter,
+        AlllYearRound
     }
 
     public enum DayOfWeekEnum

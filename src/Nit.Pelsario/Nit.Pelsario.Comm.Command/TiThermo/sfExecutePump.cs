@@ -76,7 +76,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         /// <returns>String.</returns>
         [System.Runtime.InteropServices.DispId(67)]
-        public override string ToString()
+        public new string ToString()
         {
             return "sfExecutePump";
         }
