@@ -250,5 +250,89 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(10, resp.ReactionTime);
             Assert.Equal(20, resp.ReactivationTime);
         }
+
+        [Fact]
+        public void Temperatures()
+        {
+            Frame.Check(new AskTemperatures(SeasonEnum.Winter, 2), 0x7E, 0xB4, new byte[] { 0x02 }, new byte[] { 1, 2 });
+            var exec = new ExecuteTemperatures(SeasonEnum.Winter, 2, 19.5f, 17f, 12f, 7.5f);
+            Frame.Check(exec, 0x7D, 0xB4, new byte[] { 0x05, 0x00, 0x06 }, new byte[] { 1, 2, 39, 34, 24, 15 });
+
+            var resp = Frame.Read(new ResponseTemperatures(), exec.FieldINFO);
+            Assert.Equal(SeasonEnum.Winter, resp.Season);
+            Assert.Equal(2, resp.Zone);
+            Assert.Equal(new[] { 19.5f, 17f, 12f, 7.5f }, new[] { resp.T1, resp.T2, resp.T3, resp.TStar });
+        }
+
+        [Fact]
+        public void ScenarioName()
+        {
+            Frame.Check(new AskScenarioName(SeasonEnum.Summer, 3), 0x7E, 0xB2, new byte[] { 0x02 }, new byte[] { 0, 3 });
+            var exec = new ExecuteScenarioName(SeasonEnum.Summer, 3, "Jour");
+            Frame.Check(exec, 0x7D, 0xB2, new byte[] { 0x05, 0x00, 0x0A }, new byte[] { 0, 3, 0, 0x4A, 0, 0x6F, 0, 0x75, 0, 0x72 });
+
+            var resp = Frame.ReadSoft<sfResponseScenarioName>(new sfResponseScenarioName(), exec.FieldPD, exec.FieldINFO);
+            Assert.Equal(SeasonEnum.Summer, resp.Season);
+            Assert.Equal(3, resp.ScenarioNum);
+            Assert.Equal("Jour", resp.Name);
+        }
+
+        [Fact]
+        public void ConditionEvents()
+        {
+            Frame.Check(new AskConditionEvents(5), 0x7E, 0xDA, new byte[] { 0x01 }, new byte[] { 5 });
+            var events = new[]
+            {
+                new TiThermo.ConditionEvents.ConditionEvent { DeviceType = 1, Zone = 2, N = 3, Action = 4 },
+                new TiThermo.ConditionEvents.ConditionEvent { DeviceType = 5, Zone = 6, N = 7, Action = 8 },
+            };
+            var exec = new ExecuteConditionEvents(5, events);
+            Frame.Check(exec, 0x7D, 0xDA, new byte[] { 0x05, 0x00, 0x09 }, new byte[] { 5, 1, 2, 3, 4, 5, 6, 7, 8 });
+
+            var resp = Frame.Read(new ResponseConditionEvents(), exec.FieldINFO);
+            Assert.Equal(5, resp.ConditionNum);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, resp.Events.SelectMany(e => new[] { e.DeviceType, e.Zone, e.N, e.Action }));
+        }
+
+        [Fact]
+        public void DeleteZone()
+        {
+            Frame.Check(new ExecuteDeleteZone(3), 0x7D, 0x20, new byte[] { 0x01 }, new byte[] { 3 });
+        }
+
+        [Fact]
+        public void ThermoState()
+        {
+            Frame.Check(new AskThermoState(4), 0x7E, 0xD7, new byte[] { 0x01 }, new byte[] { 4 });
+            var exec = new ExecuteThermoState(4, 1, 2, 3, 0, 20);
+            Frame.Check(exec, 0x7D, 0xD7, new byte[] { 0x05, 0x00, 0x06 }, new byte[] { 4, 1, 2, 3, 0, 20 });
+
+            var resp = Frame.Read(new ResponseThermoState(), exec.FieldINFO);
+            Assert.Equal(new[] { 4, 1, 2, 3, 0, 20 }, new[] { resp.StateNum, resp.SensorType, resp.Zone, resp.N, resp.Input, resp.Threshold });
+        }
+
+        [Fact]
+        public void ConditionName()
+        {
+            Frame.Check(new AskConditionName(7), 0x7E, 0xD8, new byte[] { 0x01 }, new byte[] { 7 });
+            var exec = new ExecuteConditionName(7, "Gel");
+            Frame.Check(exec, 0x7D, 0xD8, new byte[] { 0x05, 0x00, 0x07 }, new byte[] { 7, 0, 0x47, 0, 0x65, 0, 0x6C });
+
+            var resp = Frame.Read(new ResponseConditionName(), exec.FieldINFO);
+            Assert.Equal(7, resp.ConditionNum);
+            Assert.Equal("Gel", resp.Name);
+        }
+
+        [Fact]
+        public void ZoneName()
+        {
+            Frame.Check(new AskZoneName(1), 0x7E, 0xD0, new byte[] { 0x01 }, new byte[] { 1 });
+            var exec = new ExecuteZoneName(1, "Salon");
+            Frame.Check(exec, 0x7D, 0xD0, new byte[] { 0x05, 0x00, 0x0B }, new byte[] { 1, 0, 0x53, 0, 0x61, 0, 0x6C, 0, 0x6F, 0, 0x6E });
+
+            var resp = Frame.ReadSoft<sfResponseZoneName>(new sfResponseZoneName(), exec.FieldPD, exec.FieldINFO);
+            Assert.Equal(1, resp.Zone);
+            Assert.Equal("Salon", resp.Name);
+        }
     }
 }

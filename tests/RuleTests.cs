@@ -101,5 +101,23 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.False(new sfResponseScenarioName().IsValid(new byte[] { 0x04 }));
             Assert.False(new sfResponseZoneName().IsValid(new byte[] { 0x04 }));
         }
+
+        [Fact]
+        public void NamesAreCutAtFourteenCharactersAndSentAsBigEndianUtf16()
+        {
+            const string name = "Chambre d'\u00E9t\u00E9 n\u00B02";
+            byte[] encoded = Encoding.BigEndianUnicode.GetBytes(name.Substring(0, 14));
+            var messages = new (IMessage Msg, int Offset)[]
+            {
+                (new ExecuteZoneName(1, name), 1), (new sfResponseZoneName(1, name), 1),
+                (new ExecuteConditionName(1, name), 1), (new ExecuteThermoStateName(1, name), 1),
+                (new ExecuteScenarioName(SeasonEnum.Winter, 1, name), 2), (new ExecuteScheduleName(SeasonEnum.Winter, 1, name), 2),
+            };
+            foreach (var (msg, offset) in messages)
+            {
+                Assert.Equal(encoded, msg.FieldINFO.Skip(offset));
+                Assert.Equal(offset + 28, msg.FieldINFO.Length);
+            }
+        }
     }
 }

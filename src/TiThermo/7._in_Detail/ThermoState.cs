@@ -137,12 +137,12 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         {
             if (this.FieldFT == (byte)Const.FT_ASK)
             {
-                this.FieldINFO = new byte[1];
+                base.FieldINFO = new byte[1];
                 this.FieldINFO[0] = (byte)this.StateNum;
             }
             else
             {
-                this.FieldINFO = new byte[6];
+                base.FieldINFO = new byte[6];
 
                 this.FieldINFO[0] = (byte)this.StateNum;
                 this.FieldINFO[1] = (byte)this.SensorType;

@@ -82,11 +82,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         {
             if (this.FieldFT == (byte)Const.FT_ASK)
             {
-                this.FieldINFO = null;
+                base.FieldINFO = null;
             }
             else
             {
-                this.FieldINFO = new byte[1];
+                base.FieldINFO = new byte[1];
 
                 this.FieldINFO[0] = (byte)this.Zone;
             }

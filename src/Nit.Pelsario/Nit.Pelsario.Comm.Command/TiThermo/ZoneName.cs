@@ -111,7 +111,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         {
             if (this.FieldFT == (byte)Const.FT_ASK)
             {
-                this.FieldINFO = new byte[1];
+                base.FieldINFO = new byte[1];
                 this.FieldINFO[0] = (byte)this.Zone;
             }
             else
@@ -123,7 +123,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     info_len += this.Name.Length * 2;
                 }
                 this.FieldPD[2] = (byte)info_len;
-                this.FieldINFO = new byte[info_len];
+                base.FieldINFO = new byte[info_len];
 
                 this.FieldINFO[0] = (byte)this.Zone;
 

@@ -107,7 +107,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         {
             if (this.FieldFT == (byte)Const.FT_ASK)
             {
-                this.FieldINFO = new byte[1];
+                base.FieldINFO = new byte[1];
                 this.FieldINFO[0] = (byte)this.Zone;
             }
             else
@@ -118,7 +118,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     if (this.Name.Length > 14) this.Name = this.Name.Substring(0, 14);
                     info_len += this.Name.Length * 2;
                 }
-                this.FieldINFO = new byte[info_len];
+                base.FieldINFO = new byte[info_len];
 
                 this.FieldINFO[0] = (byte)this.Zone;
 

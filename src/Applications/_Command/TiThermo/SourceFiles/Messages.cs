@@ -131,13 +131,13 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		{
 			if( this.FieldFT == 0x7E )
 			{
-				this.FieldINFO							= new byte[	2 ];
+				base.FieldINFO							= new byte[	2 ];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.Zone;
 			}
 			else
 			{
-				this.FieldINFO							= new byte[	6 ];
+				base.FieldINFO							= new byte[	6 ];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.Zone;
 				this.FieldINFO[2]						= (byte)(this.T1 * 2 );
@@ -402,7 +402,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		{
 			if( this.FieldFT == 0x7E )
 			{
-				this.FieldINFO							= new byte[2];
+				base.FieldINFO							= new byte[2];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.ScenarioNum;
 			}
@@ -412,7 +412,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				
 				if (vnLenght > 30) vnLenght				= 30;
 				this.FieldPD[2]							= (byte)vnLenght;
-				this.FieldINFO							= new byte[vnLenght];
+				base.FieldINFO							= new byte[vnLenght];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.ScenarioNum;
 
@@ -654,7 +654,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		{
 			if( this.FieldFT == 0x7E )
 			{
-				this.FieldINFO							= new byte[	2 ];
+				base.FieldINFO							= new byte[	2 ];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.ScenarioNum;
 			}
@@ -663,7 +663,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				int vnLenght							= 2 + (this.Name != null?this.Name.Length*2:0);
 
 				if (vnLenght < (INFOLenght-2)) vnLenght		= INFOLenght;
-				this.FieldINFO							= new byte[vnLenght];
+				base.FieldINFO							= new byte[vnLenght];
 				this.FieldINFO[0]						= (byte)this.Season;
 				this.FieldINFO[1]						= (byte)this.ScenarioNum;
 				for (int i = 2; i< this.FieldINFO.Length; i++)
@@ -1128,7 +1128,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		{
 			if( this.FieldFT == 0x7E )
 			{
-				this.FieldINFO							= new byte[	1 ];
+				base.FieldINFO							= new byte[	1 ];
 				this.FieldINFO[0]						= (byte)this.ConditionNum;
 			}
 			else
@@ -1137,7 +1137,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				if (this.Events != null)
 					vLen							+= 4*this.Events.Length;
 				this.FieldPD[2]						= (byte)vLen;
-				this.FieldINFO							= new byte[ vLen ];
+				base.FieldINFO							= new byte[ vLen ];
 				this.FieldINFO[0]						= (byte)this.ConditionNum;
 
 				if (this.Events != null)
