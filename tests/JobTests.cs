@@ -334,5 +334,45 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(1, resp.Zone);
             Assert.Equal("Salon", resp.Name);
         }
+
+        [Fact]
+        public void ScheduleName()
+        {
+            IMessage ask = new AskScheduleName(SeasonEnum.Winter, 2);
+            Frame.Check(ask.Clone(), 0x7E, 0xB0, new byte[] { 0x02 }, new byte[] { 1, 2 });
+            var exec = new ExecuteScheduleName(SeasonEnum.Winter, 2, "Nuit");
+            Frame.Check(exec, 0x7D, 0xB0, new byte[] { 0x05, 0x00, 0x0A }, new byte[] { 1, 2, 0, 0x4E, 0, 0x75, 0, 0x69, 0, 0x74 });
+
+            var resp = Frame.ReadSoft<sfResponseScheduleName>(new sfResponseScheduleName(), exec.FieldPD, exec.FieldINFO);
+            Assert.Equal(SeasonEnum.Winter, resp.Season);
+            Assert.Equal(2, resp.ScheduleNum);
+            Assert.Equal("Nuit", resp.Name);
+        }
+
+        [Fact]
+        public void ECSActuatorSettings()
+        {
+            Frame.Check(new ASKECSActuatorSettings(), 0x7E, 0xB7, new byte[] { 0x00 }, null);
+            var exec = new ExecuteECSActuatorSettings(1, 2, 3, 4, 5, 6, 7, 8);
+            Frame.Check(exec, 0x7D, 0xB7, new byte[] { 0x05, 0x00, 0x08 }, Bytes(8, 1));
+
+            byte[] i = exec.FieldINFO;
+            var resp = new ResponseECSActuatorSettings(i[0], i[1], i[2], i[3], i[4], i[5], i[6], i[7]);
+            Frame.Check(resp, 0x7F, 0xB7, new byte[] { 0x05, 0x00, 0x08 }, i);
+            Assert.Equal(Bytes(8, 1), new[] { resp.Enabled, resp.CentralUnitLevel, resp.ECSLevel, resp.ECSAddressA,
+                resp.ECSAddressPL, resp.ECSInstallationPhase, resp.Delay, resp.Status });
+        }
+
+        [Fact]
+        public void FilPilote()
+        {
+            Frame.Check(new AskFilPilote(), 0x7E, 0xBB, new byte[] { 0x00 }, null);
+            var exec = new ExecuteFilPilote(1);
+            Frame.Check(exec, 0x7D, 0xBB, new byte[] { 0x01 }, new byte[] { 0x01 });
+
+            var resp = new ResponseFilPilote(exec.FieldINFO[0]);
+            Frame.Check(resp, 0x7F, 0xBB, new byte[] { 0x01 }, exec.FieldINFO);
+            Assert.Equal(1, resp.Enabled);
+        }
     }
 }

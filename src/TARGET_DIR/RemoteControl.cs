@@ -851,7 +851,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		[DispId(50)]
 		public override IMessage Clone()
 		{
-			return new AskScheduleName();
+			return new AskScheduleName( Season, ScheduleNum );
 		}
 
 		[DispId(51)]

@@ -20,7 +20,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			byte EcsactuatoraddressP,
 			byte Ecsinstallationphase,
 			byte delay,
-			byte status)
+			byte status) : this()
     {
       Init(enabled, centralunitlevel, ecslevel, EcsactuatoraddressA, EcsactuatoraddressP, Ecsinstallationphase, delay, status);
     }

@@ -13,7 +13,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     }
 
     public ResponseFilPilote(
-			byte enabled)
+			byte enabled) : this()
     {
       Init(
 				enabled);
