@@ -62,6 +62,13 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             var resp = Frame.Read(new ResponseContact(), exec.FieldINFO);
             Assert.Equal(new[] { 1, 2, 3, 0xFF }, resp.Contacts.Take(4));
             Assert.Equal(99, resp.Contacts.Length);
+
+            var ask = new AskContact();
+            ask.FieldPD = new byte[] { 0x01 };
+            ask.FieldINFO = info;
+            var askCopy = (AskContact)((IMessage)ask).Clone();
+            Frame.Check(askCopy, 0x7E, 0xDB, new byte[] { 0x01 }, null);
+            Assert.Equal(ask.Contacts, askCopy.Contacts);
         }
 
         [Fact]

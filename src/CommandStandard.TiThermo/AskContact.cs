@@ -22,7 +22,7 @@ public class AskContact : Contact, IMessage, IParse
 	[DispId(50)]
 	public IMessage Clone()
 	{
-		return new AskContact();
+		return new AskContact(this);
 	}
 
 	[DispId(51)]

@@ -17,6 +17,7 @@ public class Contact : Message, IMessage, IParse
 		FieldFT = sn.FieldFT;
 		FieldFC = sn.FieldFC;
 		FieldPD = sn.FieldPD;
+		Contacts = sn.Contacts;
 		FieldINFO = sn.FieldINFO;
 		FieldFCS = sn.FieldFCS;
 	}
