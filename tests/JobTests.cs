@@ -115,6 +115,12 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Frame.Check(resp, 0x7F, 0xB8, new byte[] { 0x02 }, exec.FieldINFO);
             Assert.Equal(1, resp.Enabled);
             Assert.Equal(0x21, resp.Address);
+
+            var copy = (ResponseEDFCounterSettings)((IMessage)resp).Clone();
+            Assert.Equal(new byte[] { 1, 0x21 }, new[] { copy.Enabled, copy.Address });
+            var baseCopy = (EDFCounterSettings)((EDFCounterSettings)exec).Clone();
+            Frame.Check(baseCopy, 0x7D, 0xB8, new byte[] { 0x02 }, exec.FieldINFO);
+            Assert.Equal(new byte[] { 1, 0x21 }, new[] { baseCopy.Enabled, baseCopy.Address });
         }
 
         [Fact]

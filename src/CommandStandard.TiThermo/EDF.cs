@@ -50,6 +50,10 @@ public class EDFCounterSettings : Message, IMessage, IParse
 		}
 
 		mr.FieldINFO = arr;
+		mr.FieldFT = FieldFT;
+		mr.FieldFC = FieldFC;
+		mr.Enabled = Enabled;
+		mr.Address = Address;
 		return mr;
 	}
 
@@ -169,6 +173,8 @@ public class ResponseEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 		}
 
 		mr.FieldINFO = arr;
+		mr.Enabled = Enabled;
+		mr.Address = Address;
 		return mr;
 	}
 }
@@ -237,6 +243,8 @@ public class ExecuteEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 		}
 
 		mr.FieldINFO = arr;
+		mr.Enabled = Enabled;
+		mr.Address = Address;
 		return mr;
 	}
 }
