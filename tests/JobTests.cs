@@ -195,6 +195,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             var resp = new ResponseJourRouge(exec.FieldINFO[0], exec.FieldINFO.Skip(1).ToArray());
             Frame.Check(resp, 0x7F, 0xBA, new byte[] { 0x05, 0x00, 0x64 }, exec.FieldINFO);
             Assert.Equal(1, resp.Enabled);
+
+            Assert.Equal(1, ((ResponseJourRouge)((IMessage)resp).Clone()).Enabled);
+            var baseCopy = (JourRouge)((JourRouge)exec).Clone();
+            Frame.Check(baseCopy, 0x7D, 0xBA, new byte[] { 0x05, 0x00, 0x64 }, exec.FieldINFO);
+            Assert.Equal(1, baseCopy.Enabled);
         }
 
         [Fact]

@@ -69,6 +69,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
             }
             jourR.FieldINFO = info;
+            jourR.Enabled = Enabled;
 
             return jourR;
         }

@@ -54,6 +54,9 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
             }
             jourR.FieldINFO = info;
+            jourR.FieldFT = FieldFT;
+            jourR.FieldFC = FieldFC;
+            jourR.Enabled = Enabled;
 
             return jourR;
         }
