@@ -322,6 +322,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
         public void ThermoState()
         {
             Frame.Check(new AskThermoState(4), 0x7E, 0xD7, new byte[] { 0x01 }, new byte[] { 4 });
+            Frame.Check(((ThermoState)new AskThermoState(4)).Clone(), 0x7E, 0xD7, new byte[] { 0x01 }, new byte[] { 4 });
             var exec = new ExecuteThermoState(4, 1, 2, 3, 0, 20);
             Frame.Check(exec, 0x7D, 0xD7, new byte[] { 0x05, 0x00, 0x06 }, new byte[] { 4, 1, 2, 3, 0, 20 });
 

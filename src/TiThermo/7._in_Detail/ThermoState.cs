@@ -129,6 +129,10 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     this.Input = value[4];
                     this.Threshold = value[5];
                 }
+                else if (value != null && value.Length == 1)
+                {
+                    this.StateNum = value[0];
+                }
                 this.UpdateFieldINFO();
             }
         }
