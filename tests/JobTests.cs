@@ -380,6 +380,15 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Frame.Check(resp, 0x7F, 0xB7, new byte[] { 0x05, 0x00, 0x08 }, i);
             Assert.Equal(Bytes(8, 1), new[] { resp.Enabled, resp.CentralUnitLevel, resp.ECSLevel, resp.ECSAddressA,
                 resp.ECSAddressPL, resp.ECSInstallationPhase, resp.Delay, resp.Status });
+
+            var copy = (ResponseECSActuatorSettings)((IMessage)resp).Clone();
+            var baseCopy = (ECSActuatorSettings)((ECSActuatorSettings)resp).Clone();
+            Frame.Check(baseCopy, 0x7F, 0xB7, new byte[] { 0x05, 0x00, 0x08 }, i);
+            foreach (ECSActuatorSettings c in new[] { copy, baseCopy })
+            {
+                Assert.Equal(Bytes(8, 1), new[] { c.Enabled, c.CentralUnitLevel, c.ECSLevel, c.ECSAddressA,
+                    c.ECSAddressPL, c.ECSInstallationPhase, c.Delay, c.Status });
+            }
         }
 
         [Fact]

@@ -59,6 +59,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public new IMessage Clone()
 		{
 			ExecuteECSActuatorSettings cm = new ExecuteECSActuatorSettings();
+			cm.Init(Enabled, CentralUnitLevel, ECSLevel, ECSAddressA, ECSAddressPL, ECSInstallationPhase, Delay, Status);
 
 			byte[] array = null;
 			if (this.FieldPD != null)

@@ -58,6 +58,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public new IMessage Clone()
 		{
 			ResponseECSActuatorSettings cm = new ResponseECSActuatorSettings();
+			cm.Init(Enabled, CentralUnitLevel, ECSLevel, ECSAddressA, ECSAddressPL, ECSInstallationPhase, Delay, Status);
 
 			byte[] array = null;
 			if (this.FieldPD != null)

@@ -47,6 +47,16 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				}
 			}
 			cm.FieldINFO = array2;
+			cm.FieldFT = this.FieldFT;
+			cm.FieldFC = this.FieldFC;
+			cm.Enabled = this.Enabled;
+			cm.CentralUnitLevel = this.CentralUnitLevel;
+			cm.ECSLevel = this.ECSLevel;
+			cm.ECSAddressA = this.ECSAddressA;
+			cm.ECSAddressPL = this.ECSAddressPL;
+			cm.ECSInstallationPhase = this.ECSInstallationPhase;
+			cm.Delay = this.Delay;
+			cm.Status = this.Status;
 
 			return cm;
 		}
