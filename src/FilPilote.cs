@@ -38,6 +38,9 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   				}
   			}
   			mes.FieldINFO = info1;
+  			mes.FieldFT = this.FieldFT;
+  			mes.FieldFC = this.FieldFC;
+  			mes.Enabled = this.Enabled;
   			return mes;
  		}		
 		public byte Enabled

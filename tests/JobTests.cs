@@ -401,6 +401,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             var resp = new ResponseFilPilote(exec.FieldINFO[0]);
             Frame.Check(resp, 0x7F, 0xBB, new byte[] { 0x01 }, exec.FieldINFO);
             Assert.Equal(1, resp.Enabled);
+
+            Assert.Equal(1, ((ResponseFilPilote)((IMessage)resp).Clone()).Enabled);
+            var baseCopy = (FilPilote)((FilPilote)exec).Clone();
+            Frame.Check(baseCopy, 0x7D, 0xBB, new byte[] { 0x01 }, exec.FieldINFO);
+            Assert.Equal(1, baseCopy.Enabled);
         }
     }
 }

@@ -58,6 +58,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         }
       }
       cm.FieldINFO = array2;
+      cm.Enabled = this.Enabled;
 
       return cm;
     }

@@ -57,6 +57,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         }
       }
       cm.FieldINFO = array2;
+      cm.Enabled = this.Enabled;
 
       return cm;
     }
