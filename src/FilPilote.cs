@@ -52,7 +52,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		/// <summary>
 	/// Description résumée de AskFilPilote.
 	/// </summary>
-	public class AskFilPilote : FilPilote
+	public class AskFilPilote : FilPilote, IMessage
 	{
 		public AskFilPilote():base()
 		{

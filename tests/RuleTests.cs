@@ -32,7 +32,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
         {
             IMessage[] messages =
             {
-                new ExecuteContrast(7), new ExecuteRemoteControl(true), new ExecuteJourRouge(1, new byte[99]),
+                new ExecuteContrast(7), new ExecuteRemoteControl(true), new ExecuteJourRouge(1, new byte[99]), new AskFilPilote(),
                 new sfResponseActuator(SeasonEnum.Summer, 1, ActuatorTypeEnum.OnOff, new[] { 2 }),
             };
             foreach (IMessage msg in messages)
