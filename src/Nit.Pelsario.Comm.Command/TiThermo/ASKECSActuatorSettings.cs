@@ -6,7 +6,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
 		public ASKECSActuatorSettings()
     {
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1] { 0xB7 };
 			FieldPD = new byte[1] { 0x00 };
     }

@@ -162,7 +162,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         protected void UpdateFieldINFO()
         {
-            if (base.FieldFT == 0x7E)
+            if (base.FieldFT == Const.FT_ASK)
             {
                 base.FieldINFO = new byte[2];
                 base.FieldINFO[0] = (byte)Season;

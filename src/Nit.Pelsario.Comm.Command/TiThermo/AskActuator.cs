@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public AskActuator()
         {
-            base.FieldFT = 0x7E;
+            base.FieldFT = Const.FT_ASK;
             base.FieldFC = new byte[] { 0xB5 };
             base.FieldPD = new byte[] { 0x02 };
         }
@@ -27,7 +27,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="zone">zone</param>
         public AskActuator(SeasonEnum season, int zone)
         {
-            base.FieldFT = 0x7E;
+            base.FieldFT = Const.FT_ASK;
             base.FieldFC = new byte[] { 0xB5 };
             base.FieldPD = new byte[] { 0x02 };
             InitAsk(season, zone);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
 		public AskCondition()
     {
-      FieldFT = 0x7E;
+      FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1] { 0xD9 };
 			FieldPD = new byte[1] { 0x01 };
     }
 
 		public AskCondition(int conditionNum)
     {
-      FieldFT = 0x7E;
+      FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1] { 0xD9 };
       FieldPD = new byte[1] { 0x01 };
 			InitAsk(conditionNum);

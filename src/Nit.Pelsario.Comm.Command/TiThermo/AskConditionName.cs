@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public AskConditionName()
         {
-            this.FieldFT = (byte)Const.FT_ASK;
+            this.FieldFT = Const.FT_ASK;
             this.FieldFC = new byte[] { 0xd8 };
             this.FieldPD = new byte[] { 0x01 };
         }
 
         public AskConditionName(int conditionNum)
         {
-            FieldFT = (byte)Const.FT_ASK;
+            FieldFT = Const.FT_ASK;
             FieldFC = new byte[] { 0xd8 };
             FieldPD = new byte[] { 0x01 };
             base.InitAsk(conditionNum);

@@ -8,7 +8,7 @@ public class AskContact : Contact, IMessage, IParse
 {
 	public AskContact()
 	{
-		FieldFT = (byte) 126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[] {219};
 		FieldPD = new byte[] {0};
 		InitAsk();

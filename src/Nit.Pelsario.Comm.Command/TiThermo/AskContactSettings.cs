@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public AskContactSettings()
         {
-            base.FieldFT = 0x7E;
+            base.FieldFT = Const.FT_ASK;
             base.FieldFC = new byte[] { 0xDC };
             base.FieldPD = new byte[] { 0x00 };
             InitAsk();

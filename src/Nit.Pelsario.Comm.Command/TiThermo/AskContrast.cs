@@ -8,7 +8,7 @@ public class AskContrast : Contrast, IMessage, IParse
 {
 	public AskContrast()
 	{
-		FieldFT = (byte) 126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[] {222};
 		FieldPD = new byte[] {0};
 		InitAsk();

@@ -7,7 +7,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public AskJourRouge()
         {
-            this.FieldFT = (byte)Const.FT_ASK;
+            this.FieldFT = Const.FT_ASK;
             this.FieldFC = new byte[] { 0xba };
             this.FieldPD = new byte[] { 0x00 };
         }

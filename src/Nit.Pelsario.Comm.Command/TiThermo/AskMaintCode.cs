@@ -10,7 +10,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     {
         public AskMaintCode()
         {
-            FieldFT = 0x7e; //126
+            FieldFT = Const.FT_ASK;
             FieldFC = new byte[] { 0XD3 };
             FieldPD = new byte[] { 0x00 };
             InitAsk();

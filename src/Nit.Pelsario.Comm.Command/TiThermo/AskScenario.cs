@@ -9,7 +9,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public AskScenario()
     {
-      FieldFT = 0x7E;
+      FieldFT = Const.FT_ASK;
       FieldFC = new byte[1] { 0xB3 };
       FieldPD = new byte[1] { 0x02 };
     }
@@ -18,7 +18,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
       SeasonEnum season,
       int scenarioNum)
     {
-      FieldFT = 0x7E;
+      FieldFT = Const.FT_ASK;
       FieldFC = new byte[1] { 0xB3 };
       FieldPD = new byte[1] { 0x02 };
       InitAsk(season, scenarioNum);

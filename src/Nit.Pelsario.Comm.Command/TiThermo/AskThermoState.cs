@@ -10,14 +10,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         public AskThermoState()
             : base()
         {
-            this.FieldFT = (byte)Const.FT_ASK;
+            this.FieldFT = Const.FT_ASK;
             this.FieldFC = new byte[] { 0xd7 };
             this.FieldPD = new byte[] { 0x01 };
         }
 
         public AskThermoState(int stateNum)
         {
-            FieldFT = (byte)Const.FT_ASK;
+            FieldFT = Const.FT_ASK;
             FieldFC = new byte[] { 0xd7 };
             FieldPD = new byte[] { 0x01 };
             base.InitAsk(stateNum);

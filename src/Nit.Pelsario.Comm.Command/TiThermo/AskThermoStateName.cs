@@ -8,14 +8,14 @@ public class AskThermoStateName : ThermoStateName, IMessage, IParse
 {
 	public AskThermoStateName()
 	{
-		FieldFT = (byte) 126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {1};
 	}
 
 	public AskThermoStateName(int stateNum)
 	{
-		FieldFT = (byte) 126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {1};
 		InitAsk(stateNum);

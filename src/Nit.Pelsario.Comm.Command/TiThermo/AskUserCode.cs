@@ -8,7 +8,7 @@ public class AskUserCode : UserCode, IMessage, IParse
 {
 	public AskUserCode()
 	{
-		FieldFT = (byte) 126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[] {210};
 		FieldPD = new byte[] {0};
 		InitAsk();

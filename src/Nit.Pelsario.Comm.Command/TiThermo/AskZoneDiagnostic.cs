@@ -9,7 +9,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public AskZoneDiagnostic()
     {
-      FieldFT = 0x7E;
+      FieldFT = Const.FT_ASK;
       FieldFC = new byte[1] { 0xDD };
       FieldPD = new byte[1] { 0x01 };
     }

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public AskZoneName()
         {
-            this.FieldFT = (byte)Const.FT_ASK;
+            this.FieldFT = Const.FT_ASK;
             this.FieldFC = new byte[] { 0xd0 };
             this.FieldPD = new byte[] { 0x01 };
         }
 
         public AskZoneName(int zone)
         {
-            FieldFT = (byte)Const.FT_ASK;
+            FieldFT = Const.FT_ASK;
             FieldFC = new byte[] { 0xd0 };
             FieldPD = new byte[] { 0x01 };
             base.InitAsk(zone);

@@ -73,7 +73,7 @@ public class Contact : Message, IMessage, IParse
 
 	protected void UpdateFieldINFO()
 	{
-		if (FieldFT == 126)
+		if (FieldFT == Const.FT_ASK)
 		{
 			base.FieldINFO = null;
 		}

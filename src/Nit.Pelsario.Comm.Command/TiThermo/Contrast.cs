@@ -66,7 +66,7 @@ public class Contrast : Message, IMessage, IParse
 
 	protected void UpdateFieldINFO()
 	{
-		if (FieldFT == 126)
+		if (FieldFT == Const.FT_ASK)
 		{
 			base.FieldINFO = null;
 		}

@@ -67,7 +67,7 @@ public class AskEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 {
 	public AskEDFCounterSettings()
 	{
-		FieldFT = (byte)126;
+		FieldFT = Const.FT_ASK;
 		FieldFC = new byte[1] { 184 };
 		FieldPD = new byte[1];
 	}
@@ -113,7 +113,7 @@ public class ResponseEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 {
 	public ResponseEDFCounterSettings()
 	{
-		FieldFT = 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[1] { 184 };
 		FieldPD = new byte[1] { 2 };
 		byte[] data = { 0, 0 };
@@ -183,7 +183,7 @@ public class ExecuteEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 {
 	public ExecuteEDFCounterSettings()
 	{
-		FieldFT = 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[1] { 184 };
 		FieldPD = new byte[1] { 2 };
 		byte[] data = { 0, 0 };

@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public ExecuteActuator()
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB5 };
             base.FieldPD = new byte[] { 0x05, 0x00, 0x0C };
         }
@@ -29,7 +29,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="actuators">actuators</param>
         public ExecuteActuator(SeasonEnum season, int zone, ActuatorTypeEnum actuatorType, int[] actuators)
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB5 };
             base.FieldPD = new byte[] { 0x05, 0x00, 0x0C };
             Init(season, zone, actuatorType, ref actuators);

@@ -8,7 +8,7 @@ public class ExecuteCondition : Condition, IMessage, IParse
 {
 	public ExecuteCondition()
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {217};
 		FieldPD = new byte[] {5, 0, 1};
 	}
@@ -16,7 +16,7 @@ public class ExecuteCondition : Condition, IMessage, IParse
 	public ExecuteCondition(int conditionNum, ConditionSeasonEnum season, int state1,
 		ConditionTestEnum test1, ConditionOperatorEnum oper, int state2, ConditionTestEnum test2)
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {217};
 		FieldPD = new byte[] {5, 0, 1};
 		Init(conditionNum, season, state1, test1, oper, state2, test2);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public ExecuteConditionName()
         {
-            this.FieldFT = (byte)Const.FT_EXECUTE;
+            this.FieldFT = Const.FT_EXECUTE;
             this.FieldFC = new byte[] { 0xd8 };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x1d };
         }
 
         public ExecuteConditionName(int conditionNum, string name)
         {
-            FieldFT = (byte)Const.FT_EXECUTE;
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xd8 };
             FieldPD = new byte[] { 0x05, 0x00, 0x1d };
             base.Init(conditionNum, name);

@@ -8,14 +8,14 @@ public class ExecuteContact : Contact, IMessage, IParse
 {
 	public ExecuteContact()
 	{
-		FieldFT = (byte)125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] { 219 };
 		FieldPD = new byte[] { 5, 0, 99 };
 	}
 
 	public ExecuteContact(int[] Contacts)
 	{
-		FieldFT = (byte)125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] { 219 };
 		FieldPD = new byte[] { 5, 0, 99 };
 		Init(ref Contacts);

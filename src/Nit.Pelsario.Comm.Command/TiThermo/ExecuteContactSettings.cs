@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public ExecuteContactSettings()
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xDC };
             base.FieldPD = new byte[] { 0x03 };
         }
@@ -28,7 +28,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="reactivationTime">reactivation time</param>
         public ExecuteContactSettings(bool enabled, int reactionTime, int reactivationTime)
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xDC };
             base.FieldPD = new byte[] { 0x03 };
             Init(enabled, reactionTime, reactivationTime);

@@ -8,14 +8,14 @@ public class ExecuteContrast : Contrast, IMessage, IParse
 {
 	public ExecuteContrast()
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {222};
 		FieldPD = new byte[] {1};
 	}
 
 	public ExecuteContrast(int val)
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {222};
 		FieldPD = new byte[] {1};
 		Init(val);

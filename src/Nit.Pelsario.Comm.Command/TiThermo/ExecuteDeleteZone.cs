@@ -10,14 +10,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     {
         public ExecuteDeleteZone()
         {
-            FieldFT  = 0x7d; //125
+            FieldFT  = Const.FT_EXECUTE;
             FieldFC  = new byte[] {0x20}; //32
             FieldPD  = new byte[] {0x01};
         }
 
         public ExecuteDeleteZone(int zone)
         {
-            FieldFT  = 0x7d; //125
+            FieldFT  = Const.FT_EXECUTE;
             FieldFC  = new byte[] {0x20}; //32
             FieldPD  = new byte[] {0x01};
             Init(zone);

@@ -6,7 +6,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public ExecuteFilPilote()
     {
-      FieldFT = 0x7D;
+      FieldFT = Const.FT_EXECUTE;
       FieldFC = new byte[1] { 0xBB };
       FieldPD = new byte[1] { 0x01 };
       FieldINFO = new byte[1];

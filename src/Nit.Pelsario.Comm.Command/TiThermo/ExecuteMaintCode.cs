@@ -11,14 +11,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     {
         public ExecuteMaintCode()
         {
-            FieldFT = 0x7D; //125
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xd3 }; //211
             FieldPD = new byte[] { 0x05, 0x00, 0x05 };
         }
 
         public ExecuteMaintCode(string code)
         {
-            FieldFT = 0x7D; //125
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xd3 }; //211
             FieldPD = new byte[] { 0x05, 0x00, 0x05 };
             Init(code);

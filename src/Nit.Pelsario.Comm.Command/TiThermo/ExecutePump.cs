@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public ExecutePump()
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB6 };
             base.FieldPD = new byte[] { 0x05, 0x00, 0x0C };
         }
@@ -29,7 +29,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="pumps">pumps</param>
         public ExecutePump(SeasonEnum season, int zone, int delay, int[] pumps)
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB6 };
             base.FieldPD = new byte[] { 0x05, 0x00, 0x0C };
             Init(season, zone, delay, ref pumps);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public ExecuteScenario()
     {
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1] { 0xB3 };
 			FieldPD = new byte[3] { 0x05, 0x00, (byte)(2 + (3 * 33)) };
     }
 
 		public ExecuteScenario(SeasonEnum season, int scenarioNum, Single[] temperatures)
     {
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1] { 0xB3 };
 			FieldPD = new byte[3] { 0x05, 0x00, (byte)(2 + (3 * 33)) };
 

@@ -10,14 +10,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         public ExecuteThermoState()
             : base()
         {
-            this.FieldFT = (byte)Const.FT_EXECUTE;
+            this.FieldFT = Const.FT_EXECUTE;
             this.FieldFC = new byte[] { 0xd7 };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x06 };
         }
 
         public ExecuteThermoState(int stateNum, int sensorType, int zone, int n, int input, int threshold)
         {
-            FieldFT = (byte)Const.FT_EXECUTE;
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xd7 };
             FieldPD = new byte[] { 0x05, 0x00, 0x06 };
             base.Init(stateNum, sensorType, zone, n, input, threshold);

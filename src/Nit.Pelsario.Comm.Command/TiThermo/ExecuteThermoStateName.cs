@@ -8,14 +8,14 @@ public class ExecuteThermoStateName : ThermoStateName, IMessage, IParse
 {
 	public ExecuteThermoStateName()
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {5, 0, 1};
 	}
 
 	public ExecuteThermoStateName(int stateNum, string name)
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {5, 0, 1};
 		Init(stateNum, name);

@@ -8,14 +8,14 @@ public class ExecuteUserCode : UserCode, IMessage, IParse
 {
 	public ExecuteUserCode()
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {210};
 		FieldPD = new byte[] {6, 0, 6};
 	}
 
 	public ExecuteUserCode(bool enabled, string code)
 	{
-		FieldFT = (byte) 125;
+		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[] {210};
 		FieldPD = new byte[] {6, 0, 6};
 		Init(enabled, code);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public ExecuteZoneName()
         {
-            this.FieldFT = (byte)Const.FT_EXECUTE;
+            this.FieldFT = Const.FT_EXECUTE;
             this.FieldFC = new byte[] { 0xd0 };
             this.FieldPD = new byte[] { 5, 0x00, 0x01 };
         }
 
         public ExecuteZoneName(int zone, string name)
         {
-            FieldFT = (byte)Const.FT_EXECUTE;
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xd0 };
             FieldPD = new byte[] { 5, 0x00, 0x01 };
             base.Init(zone, name);

@@ -56,7 +56,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	{
 		public AskFilPilote():base()
 		{
-			base.FieldFT = 0x7E;
+			base.FieldFT = Const.FT_ASK;
 			base.FieldFC = new byte[]{0xBB};
 			base.FieldPD = new byte[]{0x00};
 		}

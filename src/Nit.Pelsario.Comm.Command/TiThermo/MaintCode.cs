@@ -68,7 +68,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
         protected void UpdateFieldINFO()
         {
-            if (FieldFT == 0x7e)
+            if (FieldFT == Const.FT_ASK)
                 base.FieldINFO = null;
             else
             {

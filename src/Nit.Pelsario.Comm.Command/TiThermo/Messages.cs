@@ -129,7 +129,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void	UpdateFieldINFO()
 		{
-			if( this.FieldFT == 0x7E )
+			if( this.FieldFT == Const.FT_ASK )
 			{
 				base.FieldINFO							= new byte[	2 ];
 				this.FieldINFO[0]						= (byte)this.Season;
@@ -160,7 +160,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7E;
+			this.FieldFT					= Const.FT_ASK;
 			this.FieldFC					= new byte[]	{0xB4};
 			this.FieldPD					= new byte[]	{0x02};				// mides habituals d'un PD de missatge de tipus ASK
 		}
@@ -201,7 +201,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7D;
+			this.FieldFT					= Const.FT_EXECUTE;
 			this.FieldFC					= new byte[]	{0xB4};
 			this.FieldPD					= new byte[]	{0x05,0x00,0x06};	// mides habituals d'un PD de missatge de tipus EXECUTE
 		}
@@ -245,7 +245,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7F;
+			this.FieldFT					= Const.FT_RESPONSE;
 			this.FieldFC					= new byte[]	{0xB4};
 			this.FieldPD					= new byte[]	{0x05,0x00,0x06};	// mides habituals d'un PD de missatge de tipus EXECUTE
 		}
@@ -400,7 +400,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void	UpdateFieldINFO()
 		{
-			if( this.FieldFT == 0x7E )
+			if( this.FieldFT == Const.FT_ASK )
 			{
 				base.FieldINFO							= new byte[2];
 				this.FieldINFO[0]						= (byte)this.Season;
@@ -443,7 +443,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		#region MHR
 		public	AskScenarioName()
 		{
-			this.FieldFT							= 0x7E;
+			this.FieldFT							= Const.FT_ASK;
 			this.FieldFC							= new byte[]	{0xB2};
 			this.FieldPD							= new byte[]	{0x02};				// mides habituals d'un PD de missatge de tipus ASK
 		}
@@ -484,7 +484,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7D;
+			this.FieldFT					= Const.FT_EXECUTE;
 			this.FieldFC					= new byte[]	{0xB2};
 			this.FieldPD					= new byte[]	{0x05,0x00,0x1E};	// mides habituals d'un PD de missatge de tipus EXECUTE
 		}
@@ -652,7 +652,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void	UpdateFieldINFO( int INFOLenght )
 		{
-			if( this.FieldFT == 0x7E )
+			if( this.FieldFT == Const.FT_ASK )
 			{
 				base.FieldINFO							= new byte[	2 ];
 				this.FieldINFO[0]						= (byte)this.Season;
@@ -699,13 +699,13 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		#region MHRX
 		public	sfResponseScenarioName()
 		{
-			this.FieldFT							= 0x7F;
+			this.FieldFT							= Const.FT_RESPONSE;
 			this.FieldFC							= new byte[]	{0xB2};
 		}
 
 		public	sfResponseScenarioName(SeasonEnum	season, int scenarioNum, string name ): this()
 		{
-			this.FieldFT							= 0x7F;
+			this.FieldFT							= Const.FT_RESPONSE;
 			this.FieldFC							= new byte[]	{0xB2};
 
 			this.Init							( season, scenarioNum , name);
@@ -847,7 +847,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	{
 		public AskOverloadManage()
 		{
-			this.FieldFT							= 0x7E;
+			this.FieldFT							= Const.FT_ASK;
 			this.FieldFC							= new byte[] {0xB9};
 			this.FieldPD							= new byte[] {0x00};
 		}
@@ -892,7 +892,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	{
 		public ResponseOverloadManage()
 		{
-			this.FieldFT							= 0x7F;
+			this.FieldFT							= Const.FT_RESPONSE;
 			this.FieldFC							= new byte[] {0xB9};
 			this.FieldPD							= new byte[] {0x05,0x00,0x64};
 			byte[] vOverloadIndexes					= new byte[100];
@@ -956,7 +956,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	{
 		public ExecuteOverloadManage()
 		{
-			this.FieldFT							= 0x7D;
+			this.FieldFT							= Const.FT_EXECUTE;
 			this.FieldFC							= new byte[] {0xB9};
 			this.FieldPD							= new byte[] {0x05,0x00,0x64};
 			byte[] vOverloadIndexes					= new byte[100];
@@ -1126,7 +1126,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void	UpdateFieldINFO()
 		{
-			if( this.FieldFT == 0x7E )
+			if( this.FieldFT == Const.FT_ASK )
 			{
 				base.FieldINFO							= new byte[	1 ];
 				this.FieldINFO[0]						= (byte)this.ConditionNum;
@@ -1167,7 +1167,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7E;
+			this.FieldFT					= Const.FT_ASK;
 			this.FieldFC					= new byte[]	{0xDA};
 			this.FieldPD					= new byte[]	{0x01};				// mides habituals d'un PD de missatge de tipus ASK
 		}
@@ -1208,7 +1208,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7D;
+			this.FieldFT					= Const.FT_EXECUTE;
 			this.FieldFC					= new byte[]	{0xDA};
 			this.FieldPD					= new byte[]	{0x05,0x00,0x01};	// mides habituals d'un PD de missatge de tipus EXECUTE
 		}
@@ -1250,7 +1250,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			// 06-01-05 : quan es construeix un ComObject es posa els tipologia del ComObject, en comptes de construir-se amb
 			//				les dades bàsiques del missatge i despres utilitzar el Init, cal construir els missatges amb les
 			//				dades bàsiques depenent del tipus de missatge de que es tracti
-			this.FieldFT					= 0x7F;
+			this.FieldFT					= Const.FT_RESPONSE;
 			this.FieldFC					= new byte[]	{0xDA};
 			this.FieldPD					= new byte[]	{0x05,0x00,0x01};	// mides habituals d'un PD de missatge de tipus EXECUTE
 		}

@@ -88,7 +88,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void UpdateFieldINFO()
 		{
-			if( FieldFT == 0x7E ) // Ask
+			if( FieldFT == Const.FT_ASK ) // Ask
 				base.FieldINFO = null;
 			else
 			{
@@ -109,7 +109,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		public AskRemoteControl() : base()
 		{
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1]{0xD1};
 			FieldPD = new byte[1]{0x00};
 
@@ -144,7 +144,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteRemoteControl()
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xD1};
 			FieldPD = new byte[1]{0x01};
 		}
@@ -152,7 +152,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteRemoteControl(bool enabled)
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xD1};
 			FieldPD = new byte[1]{0x01};
 
@@ -186,7 +186,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ResponseRemoteControl()
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xD1};
 			FieldPD = new byte[1]{0x01};
 		}
@@ -194,7 +194,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ResponseRemoteControl( bool enabled)
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xD1};
 			FieldPD = new byte[1]{0x01};
 
@@ -346,7 +346,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void UpdateFieldINFO()
 		{
-			if( FieldFT == 0x7E ) // Ask
+			if( FieldFT == Const.FT_ASK ) // Ask
 			{
 				base.FieldINFO = new byte[4];
 
@@ -392,7 +392,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public AskSchedule()
 			: base()
 		{
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1]{0xB1};
 			FieldPD = new byte[1]{0x04};
 		}
@@ -400,7 +400,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public AskSchedule( SeasonEnum season, int scheduleNum, DayOfWeekEnum dow, int zone )
 			: base()
 		{
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1]{0xB1};
 			FieldPD = new byte[1]{0x04};
 
@@ -433,7 +433,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteSchedule()
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xB1};
 			FieldPD = new byte[3]{0x05, 0x00, 0x04};
 		}
@@ -441,7 +441,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteSchedule( SeasonEnum season, int scheduleNum, DayOfWeekEnum dow, int zone, Interval[] intervals )
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xB1};
 			FieldPD = new byte[3]{0x05, 0x00, 0x04};
 
@@ -572,7 +572,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void UpdateFieldINFO()
 		{
-			if( FieldFT == 0x7E ) // Ask
+			if( FieldFT == Const.FT_ASK ) // Ask
 			{
 				base.FieldINFO = new byte[4];
 
@@ -615,14 +615,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public sfResponseSchedule()
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xB1};
 		}
 
 		public sfResponseSchedule( SeasonEnum season, int scheduleNum, DayOfWeekEnum dow, int zone, Interval[] intervals )
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xB1};
 
 			Init( season, scheduleNum, dow, zone, ref intervals );
@@ -781,7 +781,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void UpdateFieldINFO()
 		{
-			if( FieldFT == 0x7E ) // Ask
+			if( FieldFT == Const.FT_ASK ) // Ask
 			{
 				base.FieldINFO = new byte[2];
 
@@ -828,7 +828,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public AskScheduleName()
 			: base()
 		{
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1]{0xB0};
 			FieldPD = new byte[1]{0x02};
 		}
@@ -836,7 +836,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public AskScheduleName( SeasonEnum season, int scheduleNum )
 			: base()
 		{
-			FieldFT = 0x7E;
+			FieldFT = Const.FT_ASK;
 			FieldFC = new byte[1]{0xB0};
 			FieldPD = new byte[1]{0x02};
 
@@ -870,7 +870,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteScheduleName()
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xB0};
 			FieldPD = new byte[3]{0x05, 0x00, 0x22};
 		}
@@ -878,7 +878,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public ExecuteScheduleName( SeasonEnum season, int scheduleNum, string name )
 			: base()
 		{
-			FieldFT = 0x7D;
+			FieldFT = Const.FT_EXECUTE;
 			FieldFC = new byte[1]{0xB0};
 			FieldPD = new byte[3]{0x05, 0x00, 0x22};
 
@@ -1003,7 +1003,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
 		protected void UpdateFieldINFO()
 		{
-			if( FieldFT == 0x7E ) // Ask
+			if( FieldFT == Const.FT_ASK ) // Ask
 			{
 				base.FieldINFO = new byte[2];
 
@@ -1047,14 +1047,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 		public sfResponseScheduleName()
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xB0};
 		}
 
 		public sfResponseScheduleName( SeasonEnum season, int scheduleNum, string name  )
 			: base()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1]{0xB0};
 
 			Init( season, scheduleNum, name );

@@ -8,7 +8,7 @@ public class ResponseCondition : Condition, IMessage, IParse
 {
 	public ResponseCondition()
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {217};
 		FieldPD = new byte[] {5, 0, 101};
 	}
@@ -16,7 +16,7 @@ public class ResponseCondition : Condition, IMessage, IParse
 	public ResponseCondition(int conditionNum, ConditionSeasonEnum season, int state1,
 		ConditionTestEnum test1, ConditionOperatorEnum oper, int state2, ConditionTestEnum test2)
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {217};
 		FieldPD = new byte[] {5, 0, 101};
 		Init(conditionNum, season, state1, test1, oper, state2, test2);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public ResponseConditionName()
         {
-            this.FieldFT = (byte)Const.FT_RESPONSE;
+            this.FieldFT = Const.FT_RESPONSE;
             this.FieldFC = new byte[] { 0xd8 };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x1d };
         }
 
         public ResponseConditionName(int conditionNum, string name)
         {
-            FieldFT = (byte)Const.FT_RESPONSE;
+            FieldFT = Const.FT_RESPONSE;
             FieldFC = new byte[] { 0xd8 };
             FieldPD = new byte[] { 0x05, 0x00, 0x1d };
             base.Init(conditionNum, name);

@@ -8,14 +8,14 @@ public class ResponseContact : Contact, IMessage, IParse
 {
 	public ResponseContact()
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {219};
 		FieldPD = new byte[] {5, 0, 99};
 	}
 
 	public ResponseContact(int[] Contacts)
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {219};
 		FieldPD = new byte[] {5, 0, 99};
 		Init(ref Contacts);

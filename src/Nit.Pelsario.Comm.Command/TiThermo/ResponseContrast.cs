@@ -8,14 +8,14 @@ public class ResponseContrast : Contrast, IMessage, IParse
 {
 	public ResponseContrast()
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {222};
 		FieldPD = new byte[] {1};
 	}
 
 	public ResponseContrast(int val)
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {222};
 		FieldPD = new byte[] {1};
 		Init(val);

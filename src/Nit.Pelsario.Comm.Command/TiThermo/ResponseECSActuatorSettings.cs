@@ -6,7 +6,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	{
 		public ResponseECSActuatorSettings()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1] { 0xB7 };
 			FieldPD = new byte[3] { 0x05, 0x00, 0x08 };
 			FieldINFO = new byte[8] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };

@@ -9,7 +9,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
 		public ResponseEndOfUpload()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1] { 0x21 };
 			FieldPD = new byte[1] { 0x00 };
 		}

@@ -6,7 +6,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public ResponseFilPilote()
     {
-      FieldFT = 0x7F;
+      FieldFT = Const.FT_RESPONSE;
       FieldFC = new byte[1] { 0xBB };
       FieldPD = new byte[1] { 0x01 };
       FieldINFO = new byte[1];

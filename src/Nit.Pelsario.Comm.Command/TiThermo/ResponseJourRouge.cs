@@ -7,7 +7,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public ResponseJourRouge()
         {
-            this.FieldFT = (byte)Const.FT_RESPONSE;
+            this.FieldFT = Const.FT_RESPONSE;
             this.FieldFC = new byte[] { 0xba };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x64 };
             byte[] info = new byte[100]; //100

@@ -10,14 +10,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     {
         public ResponseMaintCode()
         {
-            FieldFT = 0x7f; //127
+            FieldFT = Const.FT_RESPONSE;
             FieldFC = new byte[] { 0xd3 }; //211
             FieldPD = new byte[] {0x05, 0x00, 0x05 };
         }
 
         public ResponseMaintCode(string code)
         {
-            FieldFT = 0x7f; //127
+            FieldFT = Const.FT_RESPONSE;
             FieldFC = new byte[] { 0xd3 }; //211
             FieldPD = new byte[] { 0x05, 0x00, 0x05 };
             Init(code);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
 		public ResponseScenario()
 		{
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1] { 0xB3 };
 			FieldPD = new byte[3] { 0x05, 0x00, (byte)(2 + (3 * 33)) };
 		}
 
 		public ResponseScenario(SeasonEnum season, int scenarioNum, Single[] temperatures)
     {
-			FieldFT = 0x7F;
+			FieldFT = Const.FT_RESPONSE;
 			FieldFC = new byte[1] { 0xB3 };
 			FieldPD = new byte[3] { 0x05, 0x00, (byte)(2 + (3 * 33)) };
 

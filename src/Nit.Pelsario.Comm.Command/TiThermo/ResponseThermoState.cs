@@ -10,14 +10,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         public ResponseThermoState()
             : base()
         {
-            this.FieldFT = (byte)Const.FT_RESPONSE;
+            this.FieldFT = Const.FT_RESPONSE;
             this.FieldFC = new byte[] { 0xd7 };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x06 };
         }
 
         public ResponseThermoState(int stateNum, int sensorType, int zone, int n, int input, int threshold)
         {
-            FieldFT = (byte)Const.FT_RESPONSE;
+            FieldFT = Const.FT_RESPONSE;
             FieldFC = new byte[] { 0xd7 };
             FieldPD = new byte[] { 0x05, 0x00, 0x06 };
             base.Init(stateNum, sensorType, zone, n, input, threshold);

@@ -8,14 +8,14 @@ public class ResponseThermoStateName : ThermoStateName, IMessage, IParse
 {
 	public ResponseThermoStateName()
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {5, 0, 1};
 	}
 
 	public ResponseThermoStateName(int stateNum, string name)
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {214};
 		FieldPD = new byte[] {5, 0, 1};
 		Init(stateNum, name);

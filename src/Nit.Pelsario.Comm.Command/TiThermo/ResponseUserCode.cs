@@ -8,14 +8,14 @@ public class ResponseUserCode : UserCode, IMessage, IParse
 {
 	public ResponseUserCode()
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {210};
 		FieldPD = new byte[] {6, 0, 6};
 	}
 
 	public ResponseUserCode(bool enabled, string code)
 	{
-		FieldFT = (byte) 127;
+		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[] {210};
 		FieldPD = new byte[] {6, 0, 6};
 		Init(enabled, code);

@@ -9,14 +9,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
   {
     public ResponseZoneDiagnostic()
     {
-      FieldFT = 0x7F;
+      FieldFT = Const.FT_RESPONSE;
       FieldFC = new byte[1] { 0xDD };
       FieldPD = new byte[3] { 0x05, 0x00, 0x07 };
     }
 
     public ResponseZoneDiagnostic(int zone, bool actuatorKO, bool slaveKO, bool tempKO, bool eepromKO, bool pumpKO, bool sondaNR)
     {
-      FieldFT = 0x7F;
+      FieldFT = Const.FT_RESPONSE;
       FieldFC = new byte[1] { 0xDD };
 			FieldPD = new byte[3] { 0x05, 0x00, 0x07 };
 			Init(zone, actuatorKO, slaveKO, tempKO, eepromKO, pumpKO, sondaNR);

@@ -97,7 +97,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     }
     protected void UpdateFieldINFO()
     {
-      if (base.FieldFT == 0x7E)
+      if (base.FieldFT == Const.FT_ASK)
       {
         base.FieldINFO = new byte[2] { 0x00, 0x00 };
 

@@ -87,7 +87,7 @@ public class ThermoStateName : Message, IMessage, IParse
 
 	protected void UpdateFieldINFO()
 	{
-		if (FieldFT == 126)
+		if (FieldFT == Const.FT_ASK)
 		{
 			base.FieldINFO = new byte[1];
 			base.FieldINFO[0] = (byte) StateNum;

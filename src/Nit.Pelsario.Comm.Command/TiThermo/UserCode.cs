@@ -74,7 +74,7 @@ public class UserCode : Message, IMessage, IParse
 
 	protected void UpdateFieldINFO()
 	{
-		if (FieldFT == 126)
+		if (FieldFT == Const.FT_ASK)
 		{
 			base.FieldINFO = null;
 		}

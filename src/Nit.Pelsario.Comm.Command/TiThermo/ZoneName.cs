@@ -109,7 +109,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 
         protected void UpdateFieldINFO()
         {
-            if (this.FieldFT == (byte)Const.FT_ASK)
+            if (this.FieldFT == Const.FT_ASK)
             {
                 base.FieldINFO = new byte[1];
                 this.FieldINFO[0] = (byte)this.Zone;

@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public sfExecuteActuator()
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB5 };
         }
 
@@ -28,7 +28,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="actuators">actuators</param>
         public sfExecuteActuator(SeasonEnum season, int zone, ActuatorTypeEnum actuatorType, int[] actuators)
         {
-            base.FieldFT = 0x7D;
+            base.FieldFT = Const.FT_EXECUTE;
             base.FieldFC = new byte[] { 0xB5 };
             Init(season, zone, actuatorType, ref actuators);
         }

@@ -45,13 +45,13 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public sfExecutePump()
         {
-            this.FieldFT = (byte)Const.FT_EXECUTE;
+            this.FieldFT = Const.FT_EXECUTE;
             this.FieldFC = new byte[] { 0xb6 };
         }
 
         public sfExecutePump(SeasonEnum season, int zone, int delay, int[] pumps)
         {
-            FieldFT = (byte)Const.FT_EXECUTE;
+            FieldFT = Const.FT_EXECUTE;
             FieldFC = new byte[] { 0xb6 };
             base.Init(season, zone, delay, ref pumps);
         }

@@ -164,7 +164,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         protected void UpdateFieldINFO()
         {
-            if (base.FieldFT == 0x7E)
+            if (base.FieldFT == Const.FT_ASK)
             {
                 base.FieldINFO = new byte[2];
                 base.FieldINFO[0] = (byte)Season;
@@ -198,7 +198,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                 {
                     //season, zone
                     int uxFieldLen = 0;
-                    if (base.FieldFT == 0x7F)
+                    if (base.FieldFT == Const.FT_RESPONSE)
                     {
                         uxFieldLen = 3;
                     }

@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public sfResponseActuator()
         {
-            base.FieldFT = 0x7F;
+            base.FieldFT = Const.FT_RESPONSE;
             base.FieldFC = new byte[] { 0xB5 };
         }
 
@@ -28,7 +28,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="actuators">actuators</param>
         public sfResponseActuator(SeasonEnum season, int zone, ActuatorTypeEnum actuatorType, int[] actuators)
         {
-            base.FieldFT = 0x7F;
+            base.FieldFT = Const.FT_RESPONSE;
             base.FieldFC = new byte[] { 0xB5 };
             Init(season, zone, actuatorType, ref actuators);
         }

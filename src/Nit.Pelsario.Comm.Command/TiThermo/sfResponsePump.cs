@@ -15,7 +15,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// </summary>
         public sfResponsePump()
         {
-            base.FieldFT = 0x7F;
+            base.FieldFT = Const.FT_RESPONSE;
             base.FieldFC = new byte[] { 0xB6 };
         }
 
@@ -28,7 +28,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         /// <param name="pumps">pumps</param>
         public sfResponsePump(SeasonEnum season, int zone, int delay, int[] pumps)
         {
-            base.FieldFT = 0x7F;
+            base.FieldFT = Const.FT_RESPONSE;
             base.FieldFC = new byte[] { 0xB6 };
             Init(season, zone, delay, ref pumps);
         }

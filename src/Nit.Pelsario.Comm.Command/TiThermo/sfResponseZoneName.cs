@@ -9,13 +9,13 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         #region Constructors
         public sfResponseZoneName()
         {
-            this.FieldFT = (byte)Const.FT_RESPONSE;
+            this.FieldFT = Const.FT_RESPONSE;
             this.FieldFC = new byte[] { 0xd0 };
         }
 
         public sfResponseZoneName(int zone, string name)
         {
-            FieldFT = (byte)Const.FT_RESPONSE;
+            FieldFT = Const.FT_RESPONSE;
             FieldFC = new byte[] { 0xd0 };
             base.Init(zone, name);
         }
