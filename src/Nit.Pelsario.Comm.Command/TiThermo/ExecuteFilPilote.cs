@@ -37,27 +37,27 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     {
       ExecuteFilPilote cm = new ExecuteFilPilote();
 
-      byte[] array = null;
+      byte[] pd = null;
       if (this.FieldPD != null)
       {
-        array = new byte[this.FieldPD.Length];
+        pd = new byte[this.FieldPD.Length];
         for (int loop = 0; loop < this.FieldPD.Length; loop++)
         {
-          array[loop] = this.FieldPD[loop];
+          pd[loop] = this.FieldPD[loop];
         }
       }
-      cm.FieldPD = array;
+      cm.FieldPD = pd;
 
-      byte[] array2 = null;
+      byte[] info = null;
       if (this.FieldINFO != null)
       {
-        array2 = new byte[this.FieldINFO.Length];
+        info = new byte[this.FieldINFO.Length];
         for (int loop = 0; loop < this.FieldINFO.Length; loop++)
         {
-          array2[loop] = this.FieldINFO[loop];
+          info[loop] = this.FieldINFO[loop];
         }
       }
-      cm.FieldINFO = array2;
+      cm.FieldINFO = info;
       cm.Enabled = this.Enabled;
 
       return cm;

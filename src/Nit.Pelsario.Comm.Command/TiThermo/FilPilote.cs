@@ -5,7 +5,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 	/// </summary>
 	public class FilPilote:Message, IMessage
 	{
-		private byte    e;
+		private byte    enabled;
 		
 		public FilPilote()
 		{
@@ -45,8 +45,8 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
  		}		
 		public byte Enabled
 		{
-			get{return this.e;}
-			internal set{this.e = value;}
+			get{return this.enabled;}
+			internal set{this.enabled = value;}
 		}
 	}
 		/// <summary>

@@ -194,11 +194,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     base.FieldINFO[1] = (byte)Zone;
                     base.FieldINFO[2] = (byte)Delay;
 
-                    int bi = 3;
-                    for (int bi2 = 0; bi2 < Pumps.Length && bi2 < 9; bi2++)
+                    int index = 3;
+                    for (int i = 0; i < Pumps.Length && i < 9; i++)
                     {
-                        base.FieldINFO[bi] = (byte)Pumps[bi2];
-                        bi++;
+                        base.FieldINFO[index] = (byte)Pumps[i];
+                        index++;
                     }
                 }
                 else

@@ -184,11 +184,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     base.FieldINFO[1] = (byte)Zone;
                     base.FieldINFO[2] = (byte)ActuatorType;
 
-                    int bi = 3;
-                    for (int bi2 = 0; bi2 < Actuators.Length && bi2 < 9; bi2++)
+                    int index = 3;
+                    for (int i = 0; i < Actuators.Length && i < 9; i++)
                     {
-                        base.FieldINFO[bi] = (byte)Actuators[bi2];
-                        bi++;
+                        base.FieldINFO[index] = (byte)Actuators[i];
+                        index++;
                     }
                 }
                 else

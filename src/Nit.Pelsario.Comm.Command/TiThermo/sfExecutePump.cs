@@ -106,11 +106,11 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         [System.Runtime.InteropServices.DispId(69)]
         public bool IsValid(byte[] pd)
         {
-            byte[] mdA = new byte[] { 0x02, 0x03, 0x04, 0x05 };
+            byte[] validPDs = new byte[] { 0x02, 0x03, 0x04, 0x05 };
             bool ret = false;
-            for (int i = 0; i < mdA.Length; i++)
+            for (int i = 0; i < validPDs.Length; i++)
             {
-                if (mdA[i] == pd[0])
+                if (validPDs[i] == pd[0])
                 {
                     ret = true;
                     break;
