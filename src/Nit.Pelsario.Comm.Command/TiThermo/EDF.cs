@@ -116,9 +116,7 @@ public class ResponseEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 		FieldFT = Const.FT_RESPONSE;
 		FieldFC = new byte[1] { 184 };
 		FieldPD = new byte[1] { 2 };
-		byte[] data = { 0, 0 };
-
-		FieldINFO = data;
+		FieldINFO = new byte[] { 0, 0 };
 	}
 
 	public ResponseEDFCounterSettings(byte EndableDisable, byte Address)
@@ -186,9 +184,7 @@ public class ExecuteEDFCounterSettings : EDFCounterSettings, IMessage, IParse
 		FieldFT = Const.FT_EXECUTE;
 		FieldFC = new byte[1] { 184 };
 		FieldPD = new byte[1] { 2 };
-		byte[] data = { 0, 0 };
-
-		FieldINFO = data;
+		FieldINFO = new byte[] { 0, 0 };
 	}
 
 	public ExecuteEDFCounterSettings(byte EndableDisable, byte Address)

@@ -10,7 +10,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
             this.FieldFT = Const.FT_EXECUTE;
             this.FieldFC = new byte[] { 0xba };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x64 };
-            this.FieldINFO = new byte[100]; //100
+            this.FieldINFO = new byte[100];
         }
         
         public ExecuteJourRouge(byte enabled, byte[] zonejourrougeSettings) : this()

@@ -107,7 +107,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 					(value.Length >= 6) )
 				{
 					this.Season							= (SeasonEnum)value[0];
-					this.Zone							= (int)value[1];
+					this.Zone							= value[1];
 					this.T1								= (float)(value[2]/2.0);
 					this.T2								= (float)(value[3]/2.0);
 					this.T3								= (float)(value[4]/2.0);
@@ -118,7 +118,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 					(value.Length == 2) )
 				{
 					this.Season							= (SeasonEnum)value[0];
-					this.Zone							= (int)value[1];
+					this.Zone							= value[1];
 				}
 
 				// finalment generar el camp d'informació del missatge
@@ -371,7 +371,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 					System.Array.Copy( value, pos, value.Length );
 
 					this.Season							= (SeasonEnum)pos[0];
-					this.ScenarioNum					= (int)pos[1];
+					this.ScenarioNum					= pos[1];
 
 					if (pos.Length > 2)	
 					{
@@ -616,7 +616,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 					System.Array.Copy( value, pos, value.Length );
 
 					this.Season							= (SeasonEnum)pos[0];
-					this.ScenarioNum					= (int)pos[1];
+					this.ScenarioNum					= pos[1];
 
 					if (pos.Length > 2)	
 					{
@@ -895,8 +895,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			this.FieldFT							= Const.FT_RESPONSE;
 			this.FieldFC							= new byte[] {0xB9};
 			this.FieldPD							= new byte[] {0x05,0x00,0x64};
-			byte[] vOverloadIndexes					= new byte[100];
-			this.FieldINFO							= vOverloadIndexes;
+			this.FieldINFO							= new byte[100];
 		}
 
 		public ResponseOverloadManage(byte	enabled, byte[] zoneoverloadsettings):this()
@@ -959,8 +958,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 			this.FieldFT							= Const.FT_EXECUTE;
 			this.FieldFC							= new byte[] {0xB9};
 			this.FieldPD							= new byte[] {0x05,0x00,0x64};
-			byte[] vOverloadIndexes					= new byte[100];
-			this.FieldINFO							= vOverloadIndexes;
+			this.FieldINFO							= new byte[100];
 		}
 
 

@@ -10,8 +10,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
             this.FieldFT = Const.FT_RESPONSE;
             this.FieldFC = new byte[] { 0xba };
             this.FieldPD = new byte[] { 0x05, 0x00, 0x64 };
-            byte[] info = new byte[100]; //100
-            this.FieldINFO = info;
+            this.FieldINFO = new byte[100];
         }
         public ResponseJourRouge(byte enabled, byte[] zonejourrougeSettings) : this()
         {

@@ -67,20 +67,19 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
           if (value.Length >= (2 + 3 * 33))
           {
             this.Season = (SeasonEnum)(value[0]);
-            this.ScenarioNum = (int)(value[1]);
+            this.ScenarioNum = value[1];
             this.Temperatures = new Single[3 * 33];
             int loop = 2;
             for (int i = 0; i < this.Temperatures.Length; i++)
             {
-              Single s = (Single)value[loop];
-              this.Temperatures[i] = (Single)(s / 2.0);
+              this.Temperatures[i] = (Single)(value[loop] / 2.0);
               loop++;
             }
           }
           else if (value.Length == 2)
           {
             this.Season = (SeasonEnum)(value[0]);
-            this.ScenarioNum = (int)(value[1]);
+            this.ScenarioNum = value[1];
           }
         }
         UpdateFieldINFO();

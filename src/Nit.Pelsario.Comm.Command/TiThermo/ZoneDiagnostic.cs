@@ -79,7 +79,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				{
 					if (value.Length >= 1)
 					{
-						this.Zone = (int)value[0];
+						this.Zone = value[0];
 						if (value.Length > 1)
 						{
 							this.ActuatorKO = (value[1] == 0x00 ? false : true);

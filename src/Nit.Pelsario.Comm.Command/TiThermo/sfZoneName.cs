@@ -49,7 +49,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
         [System.Runtime.InteropServices.DispId(53)]
         public void InitAsk(int zone)
         {
-            this.Zone = zone; ;
+            this.Zone = zone;
             this.Name = string.Empty;
 
             this.UpdateFieldINFO();
