@@ -214,6 +214,12 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(2, read.Zone);
             Assert.Equal(10, read.Delay);
             Assert.Equal(new[] { 1, 0, 1 }, read.Pumps);
+
+            // an empty pump list (season, zone, delay) read into the same message
+            Frame.Read(read, new ExecutePump(SeasonEnum.Winter, 2, 7, new int[0]).FieldINFO);
+            Assert.Equal(7, read.Delay);
+            Assert.Empty(read.Pumps);
+            Frame.Check(read, 0x7D, 0xB6, new byte[] { 0x05, 0x00, 0x03 }, new byte[] { 1, 2, 7 });
         }
 
         [Fact]
@@ -227,6 +233,10 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(1, resp.Zone);
             Assert.Equal(5, resp.Delay);
             Assert.Equal(new[] { 1 }, resp.Pumps);
+
+            // an empty pump list keeps its delay when cloned
+            var empty = new sfExecutePump(SeasonEnum.Summer, 1, 5, new int[0]);
+            Assert.Equal(new byte[] { 0, 1, 5 }, empty.Clone(new byte[] { 0x03 }).FieldINFO);
         }
 
         [Fact]

@@ -141,6 +141,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     if (value.Length == 3)
                     {
                         Delay = value[2];
+                        Pumps = new int[0];
                     }
                     if (value.Length > 3)
                     {
