@@ -251,6 +251,12 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(3, read.Zone);
             Assert.Equal(ActuatorTypeEnum.OpenClose, read.ActuatorType);
             Assert.Equal(new[] { 2, 4 }, read.Actuators);
+
+            // no actuators (season, zone, type) read into the same message
+            Frame.Read(read, new ExecuteActuator(SeasonEnum.Winter, 3, ActuatorTypeEnum.FanCoil3, new int[0]).FieldINFO);
+            Assert.Equal(ActuatorTypeEnum.FanCoil3, read.ActuatorType);
+            Assert.Empty(read.Actuators);
+            Frame.Check(read, 0x7D, 0xB5, new byte[] { 0x05, 0x00, 0x03 }, new byte[] { 1, 3, 3 });
         }
 
         [Fact]
@@ -264,6 +270,10 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Assert.Equal(0, resp.Zone);
             Assert.Equal(ActuatorTypeEnum.FanCoil3, resp.ActuatorType);
             Assert.Equal(new[] { 5, 6 }, resp.Actuators);
+
+            // no actuators keeps the type when cloned
+            var empty = new sfExecuteActuator(SeasonEnum.Winter, 0, ActuatorTypeEnum.FanCoil3, new int[0]);
+            Assert.Equal(new byte[] { 1, 0, 3 }, empty.Clone(new byte[] { 0x03 }).FieldINFO);
         }
 
         [Fact]

@@ -139,7 +139,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
                     Season = (SeasonEnum)value[0];
                     Zone = value[1];
 
-                    if (value.Length > 3)
+                    if (value.Length >= 3)
                     {
                         ActuatorType = (ActuatorTypeEnum)value[2];
 
