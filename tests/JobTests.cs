@@ -144,6 +144,12 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
         public void EndOfUpload()
         {
             Frame.Check(new ResponseEndOfUpload(), 0x7F, 0x21, new byte[] { 0x00 }, null);
+
+            // a clone keeps a received PD and INFO
+            IMessage received = new ResponseEndOfUpload();
+            received.FieldPD = new byte[] { 0x01 };
+            received.FieldINFO = new byte[] { 0x05 };
+            Frame.Check(received.Clone(), 0x7F, 0x21, new byte[] { 0x01 }, new byte[] { 0x05 });
         }
 
         [Fact]

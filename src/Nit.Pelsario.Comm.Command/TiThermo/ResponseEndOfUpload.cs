@@ -17,7 +17,7 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
     [DispId(50)]
     public new IMessage Clone()
     {
-			return new ResponseEndOfUpload();
+			return new ResponseEndOfUpload(this);
     }
 
     [DispId(51)]
