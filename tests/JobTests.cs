@@ -25,6 +25,14 @@ namespace Nit.Pelsario.Comm.Command.TiThermo.Tests
             Frame.Check(resp, 0x7F, 0xB9, new byte[] { 0x05, 0x00, 0x64 }, exec.FieldINFO);
             Assert.Equal(1, resp.Enabled);
             Assert.Equal(settings, resp.OverloadZoneSettings);
+
+            // a clone keeps the values, also when cloned through the base class
+            var copy = Assert.IsType<ResponseOverloadManage>(((IMessage)resp).Clone());
+            OverloadManage baseCopy = (OverloadManage)((OverloadManage)exec).Clone();
+            Frame.Check(baseCopy, 0x7D, 0xB9, new byte[] { 0x05, 0x00, 0x64 }, exec.FieldINFO);
+            Assert.Equal(new byte[] { 1, 1 }, new[] { copy.Enabled, baseCopy.Enabled });
+            Assert.Equal(settings, copy.OverloadZoneSettings);
+            Assert.Equal(settings, baseCopy.OverloadZoneSettings);
         }
 
         [Fact]

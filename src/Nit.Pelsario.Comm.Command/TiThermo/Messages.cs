@@ -815,6 +815,10 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				}
 			}
 			vfm.FieldINFO							= tmp2;
+			vfm.FieldFT								= this.FieldFT;
+			vfm.FieldFC								= this.FieldFC;
+			vfm.Enabled								= this.Enabled;
+			vfm.OverloadZoneSettings				= this.OverloadZoneSettings;
 			return vfm;
 		}
 
@@ -947,6 +951,8 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				}
 			}
 			vfm.FieldINFO							= tmp2;
+			vfm.Enabled								= this.Enabled;
+			vfm.OverloadZoneSettings				= this.OverloadZoneSettings;
 			return vfm;
 		}
 	}
@@ -1011,6 +1017,8 @@ namespace Nit.Pelsario.Comm.Command.TiThermo
 				}
 			}
 			vem.FieldINFO							= tmp2;
+			vem.Enabled								= this.Enabled;
+			vem.OverloadZoneSettings				= this.OverloadZoneSettings;
 			return vem;
 		}
 	}
